@@ -31,8 +31,8 @@ namespace TXT2PDF
             if (sourceFilePath.Trim().ToLower().EndsWith(".doc")||sourceFilePath.Trim().ToLower().EndsWith(".docx"))
             {
                 String curPath=sourceFilePath;
-                String fileName=curPath.Substring(curPath.LastIndexOf('\\') + 1);
-                String destPath=Application.StartupPath+"\\"+fileName;
+                String fileName=Path.GetFileName(curPath);
+                String destPath=Path.Combine(Application.StartupPath, fileName);
                 // The copy goes under the startup folder by bare file name, so an earlier leftover
                 // with that name is removed first; File.Copy would throw if the target existed.
                 if (File.Exists(destPath)) File.Delete(destPath);
@@ -84,7 +84,7 @@ namespace TXT2PDF
                 // Custom width and height come straight from customSizeXY, in PDF points; margins
                 // are 5 points on every side.
                 pageSize=new Rectangle(customSizeXY.X, customSizeXY.Y);
-                pageSize.BackgroundColor=iTextSharp.text.BaseColor.WHITE;
+                pageSize.BackgroundColor=iTextSharp.text.BaseColor.White;
                 document=new Document(pageSize, 5, 5, 5, 5);
             }
             iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(targetFilePath, FileMode.Create));
