@@ -87,31 +87,38 @@ namespace TXT2PDF
                 pageSize.BackgroundColor=iTextSharp.text.BaseColor.White;
                 document=new Document(pageSize, 5, 5, 5, 5);
             }
-            iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(targetFilePath, FileMode.Create));
-            document.Open();
-            document.AddAuthor("Sample Author");
-            document.AddCreationDate();
-            document.AddCreator("Sample Studio");
-            document.AddHeader("QQ", "10000");
-            document.AddHeader("Email", "author@mail.example");
-            document.AddKeywords("Sample");
-            document.AddProducer();
-            document.AddSubject("6寸PDF生成工具");
-            document.AddTitle("6寸PDF生成工具");
-            // IDENTITY_H with no embedding lets any glyph in the font file be used, which CJK text
-            // needs.
-            iTextSharp.text.pdf.BaseFont bfChinese = iTextSharp.text.pdf.BaseFont.CreateFont(fontPath, iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
-            Font font=new Font(bfChinese, fontSize);
-            while(!sr.EndOfStream)
+            FileStream stream=new FileStream(targetFilePath, FileMode.Create);
+            try
             {
-                String str=sr.ReadLine();
-                // Each source line becomes its own paragraph, so blank lines keep their spacing.
-                document.Add(new Paragraph(str, font));
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+                document.Open();
+                document.AddAuthor("Sample Author");
+                document.AddCreationDate();
+                document.AddCreator("Sample Studio");
+                document.AddHeader("QQ", "10000");
+                document.AddHeader("Email", "author@mail.example");
+                document.AddKeywords("Sample");
+                document.AddProducer();
+                document.AddSubject("6寸PDF生成工具");
+                document.AddTitle("6寸PDF生成工具");
+                // IDENTITY_H with no embedding lets any glyph in the font file be used, which CJK text
+                // needs.
+                iTextSharp.text.pdf.BaseFont bfChinese = iTextSharp.text.pdf.BaseFont.CreateFont(fontPath, iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
+                Font font=new Font(bfChinese, fontSize);
+                while(!sr.EndOfStream)
+                {
+                    String str=sr.ReadLine();
+                    // Each source line becomes its own paragraph, so blank lines keep their spacing.
+                    document.Add(new Paragraph(str==""?" ":str, font));
+                }
+                document.Close();
             }
-            // The reader and document are closed only on the normal path; an exception leaves them
-            // open.
-            sr.Close();
-            document.Close();
+            finally
+            {
+                // The reader and the target stream are closed even when an exception is thrown.
+                sr.Close();
+                stream.Close();
+            }
             return true;
         }
     }

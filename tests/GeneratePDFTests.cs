@@ -48,6 +48,23 @@ namespace TXT2PDF
         }
 
         [Fact]
+        public void BlankLinesKeepTheirSpace()
+        {
+            String target=Path.Combine(dir, "blank.pdf");
+            Assert.True(Generate(WriteGbk("blank.txt", "第一行"+new String('\n', 31)+"末行"), target, PageSizeType.CUSTOM_SIZE));
+            Assert.Equal(2, new PdfReader(target).NumberOfPages);
+        }
+
+        [Fact]
+        public void BadFontLeavesNoFileOpen()
+        {
+            String source=WriteGbk("font.txt", "第一行");
+            String target=Path.Combine(dir, "font.pdf");
+            Assert.ThrowsAny<IOException>(() => Generate(source, target, PageSizeType.STANDARD_PAGE, "/missing.ttf"));
+            Assert.True(Generate(source, target, PageSizeType.STANDARD_PAGE));
+        }
+
+        [Fact]
         public void Refusals()
         {
             String target=Path.Combine(dir, "refused.pdf");
