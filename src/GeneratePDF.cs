@@ -35,8 +35,10 @@ namespace TXT2PDF
                 String destPath=Path.Combine(Application.StartupPath, fileName);
                 // The copy goes under the startup folder by bare file name, so an earlier leftover
                 // with that name is removed first; File.Copy would throw if the target existed.
-                if (File.Exists(destPath)) File.Delete(destPath);
-                File.Copy(sourceFilePath, destPath);
+                // A document already in the startup folder is its own copy: neither deleted nor copied.
+                Boolean copy=Path.GetFullPath(sourceFilePath).ToLower()!=destPath.ToLower();
+                if (copy&&File.Exists(destPath)) File.Delete(destPath);
+                if (copy) File.Copy(sourceFilePath, destPath);
                 // A4 is the fallback for custom sizes and for any standard size not matched below;
                 // the checks compare references to the iTextSharp PageSize fields.
                 Word.WdPaperSize paperSize=Word.WdPaperSize.wdPaperA4;
@@ -46,10 +48,9 @@ namespace TXT2PDF
                 if (pageSizeType==PageSizeType.STANDARD_PAGE) if (pageSize==iTextSharp.text.PageSize.B4) paperSize=Word.WdPaperSize.wdPaperB4;
                 if (pageSizeType==PageSizeType.STANDARD_PAGE) if (pageSize==iTextSharp.text.PageSize.B5) paperSize=Word.WdPaperSize.wdPaperB5;
                 if (pageSizeType==PageSizeType.STANDARD_PAGE) if (pageSize==iTextSharp.text.PageSize.B6) paperSize=Word.WdPaperSize.wdPaperB6;
-                // Word is handed the copy, not the original, and the copy is deleted afterwards
-                // whatever the result.
+                // Word is handed the copy, and a copy is deleted afterwards whatever the result.
                 rtn=ConvertWordFile(destPath, targetFilePath, Word.WdExportFormat.wdExportFormatPDF, pageSizeType, paperSize, customSizeXY);
-                File.Delete(destPath);
+                if (copy) File.Delete(destPath);
             }
             return rtn;
         }
@@ -87,9 +88,10 @@ namespace TXT2PDF
                 pageSize.BackgroundColor=iTextSharp.text.BaseColor.White;
                 document=new Document(pageSize, 5, 5, 5, 5);
             }
-            FileStream stream=new FileStream(targetFilePath, FileMode.Create);
+            FileStream stream=null;
             try
             {
+                stream=new FileStream(targetFilePath, FileMode.Create);
                 iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
                 document.Open();
                 document.AddAuthor("Sample Author");
@@ -117,7 +119,7 @@ namespace TXT2PDF
             {
                 // The reader and the target stream are closed even when an exception is thrown.
                 sr.Close();
-                stream.Close();
+                if(stream!=null) stream.Close();
             }
             return true;
         }

@@ -45,6 +45,12 @@ namespace TXT2PDF
             Assert.True(Generate(Path.GetFullPath("sample.docx"), target, PageSizeType.STANDARD_PAGE));
             Assert.StartsWith("%PDF", File.ReadAllText(target));
             Assert.False(File.Exists(Path.Combine(Application.StartupPath, "sample.docx")));
+            // 程序目录里的文档本身不能被删掉。
+            String own=Path.Combine(Application.StartupPath, "own.docx");
+            File.Copy("sample.docx", own, true);
+            Assert.True(Generate(own, target, PageSizeType.STANDARD_PAGE));
+            Assert.True(File.Exists(own));
+            File.Delete(own);
         }
 
         [Fact]
