@@ -30,8 +30,7 @@ namespace TXT2PDF
             // falls through and returns false.
             if (sourceFilePath.Trim().ToLower().EndsWith(".doc")||sourceFilePath.Trim().ToLower().EndsWith(".docx"))
             {
-                String curPath=sourceFilePath;
-                String fileName=Path.GetFileName(curPath);
+                String fileName=Path.GetFileName(sourceFilePath);
                 String destPath=Path.Combine(Application.StartupPath, fileName);
                 // The copy goes under the startup folder by bare file name, so an earlier leftover
                 // with that name is removed first; File.Copy would throw if the target existed.
